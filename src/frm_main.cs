@@ -194,6 +194,14 @@ namespace ClubSystemConfig
                 String _s_swversion;
                 Boolean _b_stop=false;
 
+                // The handlers of an earlier connect are detached before get_settings sets the
+                // radio buttons, so that each connect leaves exactly one of each.
+                rb_gps.CheckedChanged -= new EventHandler(rb_radioclock_CheckedChanged);
+                rb_radioclock.CheckedChanged -= new EventHandler(rb_radioclock_CheckedChanged);
+                rb_mode_normal.CheckedChanged -= new EventHandler(radioButton3_CheckedChanged);
+                rb_mode_can_off.CheckedChanged -= new EventHandler(radioButton3_CheckedChanged);
+                rb_mode_printer_off.CheckedChanged -= new EventHandler(radioButton3_CheckedChanged);
+
                 get_deviceinfo(out _s_swversion);
 
                 // get_deviceinfo leaves "00" when nothing valid was read. The first two characters
@@ -220,8 +228,7 @@ namespace ClubSystemConfig
 
                     // The CheckedChanged handlers are attached here rather than in the designer,
                     // so that get_settings can set the radio buttons without writing the config
-                    // back. Every successful connect adds the handlers again, so later changes
-                    // fire them once per connect.
+                    // back. They were detached above, so every change fires each of them once.
                     rb_gps.CheckedChanged += new EventHandler(rb_radioclock_CheckedChanged);
                     rb_radioclock.CheckedChanged += new EventHandler(rb_radioclock_CheckedChanged);
                     rb_mode_normal.CheckedChanged += new EventHandler(radioButton3_CheckedChanged);
@@ -419,9 +426,9 @@ namespace ClubSystemConfig
                             _s_swv = Convert.ToString(bcd2hex(_o_CommandReceive.CommandData[1]));
 
                             _s_hwrev = Convert.ToString(bcd2hex(_o_CommandReceive.CommandData[3]));
-                            // Each byte is converted without zero padding, so a byte of 0x05 adds
-                            // "5" rather than "05" to the serial number.
-                            _s_snr = Convert.ToString(bcd2hex(_o_CommandReceive.CommandData[4])) + Convert.ToString(bcd2hex(_o_CommandReceive.CommandData[5])) + Convert.ToString(bcd2hex(_o_CommandReceive.CommandData[6])) + Convert.ToString(bcd2hex(_o_CommandReceive.CommandData[7]));
+                            // Each byte gives two digits, so a byte of 0x05 adds "05" to the serial
+                            // number.
+                            _s_snr = bcd2hex(_o_CommandReceive.CommandData[4]).ToString("00") + bcd2hex(_o_CommandReceive.CommandData[5]).ToString("00") + bcd2hex(_o_CommandReceive.CommandData[6]).ToString("00") + bcd2hex(_o_CommandReceive.CommandData[7]).ToString("00");
 
                             lbl_hwswversion.Text = "HW: " + _s_hwrev + "  SW: "+ _s_swv;
                             lbl_snr.Text = "Serial: " + _s_snr;
@@ -553,9 +560,8 @@ namespace ClubSystemConfig
                 {
                     _o_DateTime = DateTime.Now;
                 } while (_o_DateTime.Millisecond > 80);
-                // Each field calls DateTime.Now again instead of using _o_DateTime, so the fields
-                // can come from different instants if a boundary is crossed between calls.
-                _o_CommandSend.CommandData = new byte[] { hex2bcd(Convert.ToByte(DateTime.Now.Year - 2000)), hex2bcd(Convert.ToByte(DateTime.Now.Month)), hex2bcd(Convert.ToByte(DateTime.Now.Day)), hex2bcd(Convert.ToByte(DateTime.Now.Hour)), hex2bcd(Convert.ToByte(DateTime.Now.Minute)), hex2bcd(Convert.ToByte(DateTime.Now.Second)) };
+                // All six fields come from that one instant in _o_DateTime.
+                _o_CommandSend.CommandData = new byte[] { hex2bcd(Convert.ToByte(_o_DateTime.Year - 2000)), hex2bcd(Convert.ToByte(_o_DateTime.Month)), hex2bcd(Convert.ToByte(_o_DateTime.Day)), hex2bcd(Convert.ToByte(_o_DateTime.Hour)), hex2bcd(Convert.ToByte(_o_DateTime.Minute)), hex2bcd(Convert.ToByte(_o_DateTime.Second)) };
 
                 if (_o_CommanderCOM.SendCommand(_o_CommandSend))
                 {

@@ -133,6 +133,7 @@ namespace ClubSystemConfig.Tests
             frm_main form = Search("COM11");
 
             Assert.Equal("HW: 12  SW: 38", Get<Label>(form, "lbl_hwswversion").Text);
+            Assert.Equal("Serial: 00012345", Get<Label>(form, "lbl_snr").Text);
             Assert.True(Get<RadioButton>(form, "rb_radioclock").Checked);
             Assert.True(Get<RadioButton>(form, "rb_mode_normal").Checked);
             Assert.Equal("0h", Get<ComboBox>(form, "comboBox_GPSoffset").Text);
@@ -212,6 +213,22 @@ namespace ClubSystemConfig.Tests
             WaitFor(() => Printed("AE FF 00: information page") == 1);
             Assert.Equal(new[] { "Do you really want to change the mode?" }, _said.Distinct());
             Assert.Equal(3, _said.Count);
+        }
+
+        [Fact]
+        public void Mode_AfterSecondSearch_AsksOnceAndWritesOnce()
+        {
+            StartDevice("COM21");
+            frm_main form = Search("COM21");
+            Get<Button>(form, "btn_test").PerformClick();
+            _answer = DialogResult.Yes;
+
+            Get<RadioButton>(form, "rb_mode_printer_off").Checked = true;
+
+            WaitFor(() => Printed("settings written") == 1);
+            Thread.Sleep(300);
+            Assert.Equal(1, Printed("settings written"));
+            Assert.Single(_said);
         }
 
         [Fact]
