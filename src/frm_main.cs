@@ -219,8 +219,8 @@ namespace ClubSystemConfig
                     _b_stop = get_settings();
 
 
-               // get_settings returns true even when the answer had the wrong length, so the
-               // controls are still enabled in that case.
+               // get_settings returns true only when the settings were read, so the controls are
+               // enabled only then.
                if(_b_stop)
                {
                     gb_mode.Enabled = gb_offset.Enabled = gb_set_time.Enabled = gb_timesource.Enabled = btn_printout.Enabled = true;
@@ -285,7 +285,7 @@ namespace ClubSystemConfig
                 // out as 0xDA. get_settings casts it back to sbyte to find the index again.
                 _by_gpsoffset = (Byte)list_GPSOffsetvalues[this.comboBox_GPSoffset.SelectedIndex];
                 // SelectedIndex is -1 when nothing is selected. That index throws here, and the
-                // empty catch swallows it, so nothing is sent.
+                // catch reports that nothing was set.
                 _by_rcloffset = (Byte)list_RCLOffsetvalues[this.comboBox_RCLoffset.SelectedIndex];
 
 
@@ -311,7 +311,7 @@ namespace ClubSystemConfig
             }
             catch
             {
-
+                MessageBox.Show(this, "Could not set config data!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
@@ -360,13 +360,16 @@ namespace ClubSystemConfig
                             // the list. Setting SelectedIndex to -1 clears the combo box
                             // selection.
                             int _gpsindex=list_GPSOffsetvalues.FindIndex(x => x == (sbyte)_o_CommandReceive.CommandData[4]);
-                            // Setting SelectedIndex raises comboBox_offset_SelectedIndexChanged,
-                            // which calls set_config. Reading the settings therefore writes them
-                            // straight back to the device.
+                            // comboBox_offset_SelectedIndexChanged is detached while the read values
+                            // are set, so that reading the settings does not write them back.
+                            comboBox_GPSoffset.SelectedIndexChanged -= new EventHandler(comboBox_offset_SelectedIndexChanged);
+                            comboBox_RCLoffset.SelectedIndexChanged -= new EventHandler(comboBox_offset_SelectedIndexChanged);
                             comboBox_GPSoffset.SelectedIndex = _gpsindex;
                             int _rclindex=list_RCLOffsetvalues.FindIndex(x => x == (sbyte)_o_CommandReceive.CommandData[5]);
                             comboBox_RCLoffset.SelectedIndex = _rclindex;
-
+                            comboBox_GPSoffset.SelectedIndexChanged += new EventHandler(comboBox_offset_SelectedIndexChanged);
+                            comboBox_RCLoffset.SelectedIndexChanged += new EventHandler(comboBox_offset_SelectedIndexChanged);
+                            return true;
                         }
                         else
                         {
@@ -375,7 +378,7 @@ namespace ClubSystemConfig
                     }
                     else return false;
                 }
-                return true;
+                return false;
             }
             catch
             {
@@ -588,7 +591,9 @@ namespace ClubSystemConfig
 
         private void rb_radioclock_CheckedChanged(object sender, EventArgs e)
         {
-            set_config();
+            // Both buttons fire on a switch; only the one being checked writes the config.
+            if (((RadioButton)sender).Checked)
+                set_config();
            
         }
 
@@ -621,6 +626,18 @@ namespace ClubSystemConfig
                     }
 
 
+                }
+                else
+                {
+                    // On No the button being unchecked, which is the device's mode, is checked
+                    // again. The handlers are detached meanwhile, so the counter stays in step.
+                    rb_mode_normal.CheckedChanged -= new EventHandler(radioButton3_CheckedChanged);
+                    rb_mode_can_off.CheckedChanged -= new EventHandler(radioButton3_CheckedChanged);
+                    rb_mode_printer_off.CheckedChanged -= new EventHandler(radioButton3_CheckedChanged);
+                    ((RadioButton)sender).Checked = true;
+                    rb_mode_normal.CheckedChanged += new EventHandler(radioButton3_CheckedChanged);
+                    rb_mode_can_off.CheckedChanged += new EventHandler(radioButton3_CheckedChanged);
+                    rb_mode_printer_off.CheckedChanged += new EventHandler(radioButton3_CheckedChanged);
                 }
             }
             _i_checkchanged++;
@@ -685,6 +702,7 @@ namespace ClubSystemConfig
             frm_help _o_frm_help = new frm_help();
 
             _o_frm_help.ShowDialog();
+            _o_frm_help.Dispose();
         }
 
         private void comboBox_offset_SelectedIndexChanged(object sender, EventArgs e)

@@ -31,7 +31,7 @@ namespace ClubSystemConfig.Tests
             _tmr_answer?.Dispose();
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                 form.Dispose();
-            foreach (Process device in _devices)
+            foreach (Process device in _devices.Where(device => !device.HasExited))
                 device.Kill();
         }
 
@@ -189,6 +189,12 @@ namespace ClubSystemConfig.Tests
             Assert.True(Get<RadioButton>(form, "rb_gps").Checked);
             Assert.Equal("-9h30m", Get<ComboBox>(form, "comboBox_GPSoffset").Text);
             Assert.Equal("2h", Get<ComboBox>(form, "comboBox_RCLoffset").Text);
+
+            _devices[0].Kill();
+            _devices[0].WaitForExit();
+            Get<RadioButton>(form, "rb_radioclock").Checked = true;
+
+            Assert.Equal(new[] { "Could not set config data!" }, _said);
         }
 
         [Fact]
@@ -200,6 +206,7 @@ namespace ClubSystemConfig.Tests
             _answer = DialogResult.No;
             Get<RadioButton>(form, "rb_mode_can_off").Checked = true;
             Assert.Single(_said);
+            Assert.True(Get<RadioButton>(form, "rb_mode_normal").Checked);
             Assert.Equal(0, Printed("settings written"));
 
             _answer = DialogResult.Yes;
