@@ -196,11 +196,11 @@ namespace ClubSystemConfig
 
                 // The handlers of an earlier connect are detached before get_settings sets the
                 // radio buttons, so that each connect leaves exactly one of each.
-                rb_gps.CheckedChanged -= new EventHandler(rb_radioclock_CheckedChanged);
-                rb_radioclock.CheckedChanged -= new EventHandler(rb_radioclock_CheckedChanged);
-                rb_mode_normal.CheckedChanged -= new EventHandler(radioButton3_CheckedChanged);
-                rb_mode_can_off.CheckedChanged -= new EventHandler(radioButton3_CheckedChanged);
-                rb_mode_printer_off.CheckedChanged -= new EventHandler(radioButton3_CheckedChanged);
+                rb_gps.CheckedChanged -= new EventHandler(rb_timesource_CheckedChanged);
+                rb_radioclock.CheckedChanged -= new EventHandler(rb_timesource_CheckedChanged);
+                rb_mode_normal.CheckedChanged -= new EventHandler(rb_mode_CheckedChanged);
+                rb_mode_can_off.CheckedChanged -= new EventHandler(rb_mode_CheckedChanged);
+                rb_mode_printer_off.CheckedChanged -= new EventHandler(rb_mode_CheckedChanged);
 
                 get_deviceinfo(out _s_swversion);
 
@@ -229,11 +229,11 @@ namespace ClubSystemConfig
                     // The CheckedChanged handlers are attached here rather than in the designer,
                     // so that get_settings can set the radio buttons without writing the config
                     // back. They were detached above, so every change fires each of them once.
-                    rb_gps.CheckedChanged += new EventHandler(rb_radioclock_CheckedChanged);
-                    rb_radioclock.CheckedChanged += new EventHandler(rb_radioclock_CheckedChanged);
-                    rb_mode_normal.CheckedChanged += new EventHandler(radioButton3_CheckedChanged);
-                    rb_mode_can_off.CheckedChanged += new EventHandler(radioButton3_CheckedChanged);
-                    rb_mode_printer_off.CheckedChanged += new EventHandler(radioButton3_CheckedChanged);
+                    rb_gps.CheckedChanged += new EventHandler(rb_timesource_CheckedChanged);
+                    rb_radioclock.CheckedChanged += new EventHandler(rb_timesource_CheckedChanged);
+                    rb_mode_normal.CheckedChanged += new EventHandler(rb_mode_CheckedChanged);
+                    rb_mode_can_off.CheckedChanged += new EventHandler(rb_mode_CheckedChanged);
+                    rb_mode_printer_off.CheckedChanged += new EventHandler(rb_mode_CheckedChanged);
                }
                else
                {
@@ -589,7 +589,7 @@ namespace ClubSystemConfig
 
         }
 
-        private void rb_radioclock_CheckedChanged(object sender, EventArgs e)
+        private void rb_timesource_CheckedChanged(object sender, EventArgs e)
         {
             // Both buttons fire on a switch; only the one being checked writes the config.
             if (((RadioButton)sender).Checked)
@@ -597,7 +597,7 @@ namespace ClubSystemConfig
            
         }
 
-        private void radioButton3_CheckedChanged(object sender, EventArgs e)
+        private void rb_mode_CheckedChanged(object sender, EventArgs e)
         {
             // Checking one radio button in a group fires CheckedChanged twice, once for the button
             // being unchecked and once for the one being checked. Acting only on even counts asks
@@ -631,13 +631,13 @@ namespace ClubSystemConfig
                 {
                     // On No the button being unchecked, which is the device's mode, is checked
                     // again. The handlers are detached meanwhile, so the counter stays in step.
-                    rb_mode_normal.CheckedChanged -= new EventHandler(radioButton3_CheckedChanged);
-                    rb_mode_can_off.CheckedChanged -= new EventHandler(radioButton3_CheckedChanged);
-                    rb_mode_printer_off.CheckedChanged -= new EventHandler(radioButton3_CheckedChanged);
+                    rb_mode_normal.CheckedChanged -= new EventHandler(rb_mode_CheckedChanged);
+                    rb_mode_can_off.CheckedChanged -= new EventHandler(rb_mode_CheckedChanged);
+                    rb_mode_printer_off.CheckedChanged -= new EventHandler(rb_mode_CheckedChanged);
                     ((RadioButton)sender).Checked = true;
-                    rb_mode_normal.CheckedChanged += new EventHandler(radioButton3_CheckedChanged);
-                    rb_mode_can_off.CheckedChanged += new EventHandler(radioButton3_CheckedChanged);
-                    rb_mode_printer_off.CheckedChanged += new EventHandler(radioButton3_CheckedChanged);
+                    rb_mode_normal.CheckedChanged += new EventHandler(rb_mode_CheckedChanged);
+                    rb_mode_can_off.CheckedChanged += new EventHandler(rb_mode_CheckedChanged);
+                    rb_mode_printer_off.CheckedChanged += new EventHandler(rb_mode_CheckedChanged);
                 }
             }
             _i_checkchanged++;
