@@ -192,7 +192,7 @@ namespace ClubSystemConfig
             if (_b_commander_found)
             {
                 String _s_swversion;
-                Boolean _b_stop=false;
+                Boolean _b_settings_read=false;
 
                 // The handlers of an earlier connect are detached before get_settings sets the
                 // radio buttons, so that each connect leaves exactly one of each.
@@ -216,12 +216,12 @@ namespace ClubSystemConfig
                     MessageBox.Show("The firmware of this device is below 3.8 and therefore not supported by this application. Please update the device first.");
                 }
                 else
-                    _b_stop = get_settings();
+                    _b_settings_read = get_settings();
 
 
                // get_settings returns true only when the settings were read, so the controls are
                // enabled only then.
-               if(_b_stop)
+               if(_b_settings_read)
                {
                     gb_mode.Enabled = gb_offset.Enabled = gb_set_time.Enabled = gb_timesource.Enabled = btn_printout.Enabled = true;
 
